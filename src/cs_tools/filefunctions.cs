@@ -1,0 +1,17 @@
+using System.IO;
+
+namespace briletro.cs_tools
+{
+	public class Filefunctions
+	{
+		/// <summary>
+		/// Returns full paths of files directly in dir, without subfolders.
+		/// </summary>
+		public static string[] DirList(string dir)
+		{
+			string[] fileentries;
+			fileentries = Directory.GetFiles(dir, "*.*");
+			return fileentries;
+		}
+	}
+}
