@@ -90,7 +90,7 @@ namespace briletro.cs_tools
 
 		public string GetDownloadFolder()
 		{
-			string strData = "";
+			string strData = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "Downloads");
 			return strData;
 		}
 	}

@@ -70,6 +70,15 @@ namespace briletro.Tests
 		}
 
 		[Fact]
+		public void GetDownloadFolder_IsDownloadsInUserProfile()
+		{
+			string strFolder = new Stringtools().GetDownloadFolder();
+			Assert.NotEmpty(strFolder);
+			Assert.Equal(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), Path.GetDirectoryName(strFolder));
+			Assert.Equal("Downloads", Path.GetFileName(strFolder));
+		}
+
+		[Fact]
 		public void DirList_ListsFilesDirectlyInFolder()
 		{
 			string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
