@@ -10,12 +10,11 @@ namespace briletro.cs_tools
 	{
 		public static string Testcallback(int iValue)
 		{
-			string strResult = "";
-			strResult = (iValue * iValue).ToString();
+			string strResult = (iValue * iValue).ToString();
 			// Both sleeps block the calling thread, so the host waits about six seconds in total
 			// before Testcallback returns.
 			Thread.Sleep(4000);
-			int ret = PowerBuilder.RegisteredObject.TriggerEvent("w_cs_call_main", "ue_dotnetcallback", strResult);
+			PowerBuilder.RegisteredObject.TriggerEvent("w_cs_call_main", "ue_dotnetcallback", strResult);
 			Thread.Sleep(2000);
 			return strResult;
 		}
@@ -25,10 +24,9 @@ namespace briletro.cs_tools
 		/// </summary>
 		public static async void TestcallbackAsync(int iValue)
 		{
-			string strResult = "";
-			strResult = (iValue * iValue).ToString();
+			string strResult = (iValue * iValue).ToString();
 			Thread.Sleep(4000);
-			int ret = PowerBuilder.RegisteredObject.TriggerEvent("w_cs_call_main", "ue_dotnetcallback", strResult);
+			PowerBuilder.RegisteredObject.TriggerEvent("w_cs_call_main", "ue_dotnetcallback", strResult);
 		}
 	}
 }
