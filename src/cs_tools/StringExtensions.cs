@@ -299,8 +299,7 @@ public class StringExtensions
         error = null;
         try
         {
-            bool success = System.Text.RegularExpressions.Regex.Match(source, pattern).Success;
-            return success;
+            return System.Text.RegularExpressions.Regex.Match(source, pattern).Success;
         }
         catch (Exception ex)
         {
