@@ -90,8 +90,7 @@ namespace briletro.cs_tools
 
 		public string GetDownloadFolder()
 		{
-			string strData = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "Downloads");
-			return strData;
+			return System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "Downloads");
 		}
 	}
 }

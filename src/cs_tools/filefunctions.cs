@@ -9,9 +9,7 @@ namespace briletro.cs_tools
 		/// </summary>
 		public static string[] DirList(string dir)
 		{
-			string[] fileentries;
-			fileentries = Directory.GetFiles(dir, "*.*");
-			return fileentries;
+			return Directory.GetFiles(dir, "*.*");
 		}
 	}
 }
